@@ -67,7 +67,8 @@ namespace UnityEngine
             return loaded;
         }
 
-        internal static List<Collider2D> Colliders() => Active().Select(o => o.GetComponent<Collider2D>()).Where(c => c != null).ToList();
+        // The components of type T on the scene's active objects.
+        internal static List<T> Active<T>() where T : Component => Active().Select(o => o.GetComponent<T>()).Where(c => c != null).ToList();
 
         static IEnumerable<GameObject> Active() => scene.Where(o => o.activeSelf).ToList();
 
@@ -77,9 +78,9 @@ namespace UnityEngine
         // object with a body, get OnTriggerEnter2D with the other's collider.
         static void Physics(float step)
         {
-            foreach (Rigidbody2D body in Active().Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null))
+            foreach (Rigidbody2D body in Active<Rigidbody2D>())
                 body.transform.position += (Vector3)(body.velocity * step);
-            List<Collider2D> colliders = Colliders();
+            List<Collider2D> colliders = Active<Collider2D>();
             foreach (Collider2D a in colliders)
                 foreach (Collider2D b in colliders.Where(c => c != a && (a.GetComponent<Rigidbody2D>() != null || c.GetComponent<Rigidbody2D>() != null)))
                 {

@@ -30,7 +30,7 @@ namespace UnityEngine
         // Hits the first active collider on a layer in the mask whose box the segment crosses.
         public static RaycastHit2D Linecast(Vector2 start, Vector2 end, int layerMask)
         {
-            foreach (Collider2D collider in Engine.Colliders())
+            foreach (Collider2D collider in Engine.Active<Collider2D>())
                 if ((layerMask & (1 << collider.gameObject.layer)) != 0 && Crosses(start, end, collider))
                     return new RaycastHit2D { collider = collider };
             return new RaycastHit2D();
