@@ -10,6 +10,7 @@ public class groundScroll : MonoBehaviour
     public float scrollSpeed = -5f;
 
     Vector2 startPos;
+    float offset;
 
     // Start is called before the first frame update
     void Start()
@@ -21,12 +22,13 @@ public class groundScroll : MonoBehaviour
     void Update()
     {
         // Calcule o deslocamento do fundo com base na velocidade do scroll
-        float offset = Mathf.Repeat(Time.time * scrollSpeed, 16f);
+        float next = Mathf.Repeat(offset + Time.deltaTime * scrollSpeed, 16f);
 
         // Mathf.Repeat can yield NaN for extreme or invalid products, and such frames keep the
         // last position.
-        if (!float.IsNaN(offset))
+        if (!float.IsNaN(next))
         {
+            offset = next;
             // Defina a nova posição do fundo com base no deslocamento
             transform.position = startPos + Vector2.right * offset;
         }

@@ -174,5 +174,8 @@ public class GameTests
         Assert.Equal(-4f, walker.transform.position.x, 3);
         Assert.Equal(new Vector2(4f, 1f), win.startPos);
         Assert.Equal(3f, win.transform.position.x, 3);
+        ground.scrollSpeed = -10f;
+        Engine.Step(0.1f);
+        Assert.Equal(11f, ground.transform.position.x, 3);
     }
 }
