@@ -30,7 +30,7 @@ public class Player : MonoBehaviour
     private SpriteRenderer sprite; // o componente de frames
 
     /// <summary>
-    /// Not changed by any shown code; the score actually used is verificador.
+    /// Not changed by any script; the score actually used is verificador.
     /// </summary>
     public int hydrantCounter; // contador de hidrantes que o jogador passou
 
